@@ -68,9 +68,9 @@ namespace LanlaVan.OsnapPalette
                         // step of 0.25, and so snaps at parameters index+0.25, +0.5 and +0.75.
                         space = 1.0 / (short)Application.GetSystemVariable("CN_COSMODEFRACDEN");
                         num = index + space;
-                        // Repeated addition of the step can drift, so a point just short of index
-                        // + 1 may still be added and land on the segment end.
-                        while (num < index + 1)
+                        // Repeated addition of the step can drift just short of index + 1, so the
+                        // loop stops half a step before the segment end.
+                        while (num < index + 1 - space / 2)
                         {
                             result.SnapPoints.Add(curve.GetPointAtParameter(num));
                             num += space;

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using LanlaVan.OsnapPalette.Properties;
 using System.IO;
 using Microsoft.Win32;
+using Region = Autodesk.AutoCAD.DatabaseServices.Region;
 
 namespace LanlaVan.OsnapPalette
 {
