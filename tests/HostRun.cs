@@ -1,7 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using AutoCadStandIn;
-using Autodesk.AutoCAD.Runtime;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,5 +23,14 @@ namespace LanlaVan.OsnapPalette.Tests
             finally { Console.SetOut(console); }
             return writer.ToString();
         }
+
+        /// <summary>A control of the palette, by its name.</summary>
+        public static T Find<T>(string name) where T : Control => (T)OsPalette.osmCtrl.Controls.Find(name, true)[0];
+
+        /// <summary>Raises an event of a control as Windows Forms does, through its On... method.</summary>
+        public static void Raise(Control control, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
+        public static string Click(string button) => Output(() => Raise(Find<Button>(button), "OnClick", EventArgs.Empty));
     }
 }
