@@ -122,7 +122,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal bool Active { get; private set; }
 
         /// <summary>The marker size in pixels, as the host's drafting settings give it.</summary>
-        public static int GlyphSize { get; internal set; } = 10;
+        public static int GlyphSize { get; } = 10;
 
         public void ApplyToEntityType(RXClass entityType, AddObjectSnapInfo snapInfo) => handlers[entityType] = snapInfo;
 

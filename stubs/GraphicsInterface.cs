@@ -24,7 +24,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     /// <summary>A plan view: eye and world coordinates are the same, at a set number of pixels per unit.</summary>
     public class Viewport
     {
-        internal double PixelsPerUnit { get; set; } = 20;
+        internal double PixelsPerUnit { get; } = 20;
         public Point2d GetNumPixelsInUnitSquare(Point3d point) => new Point2d(PixelsPerUnit, PixelsPerUnit);
         public Matrix3d EyeToWorldTransform => Matrix3d.Identity;
         public Vector3d ViewDirection => Vector3d.ZAxis;
