@@ -60,8 +60,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             List<Piece> pieces = Pieces();
             if (pieces.Count == 0 || param < pieces[0].P0 - 1e-10 || param > pieces.Last().P1 + 1e-10)
                 throw new ArgumentOutOfRangeException(nameof(param), "eInvalidInput");
-            Piece piece = pieces.FirstOrDefault(p => param <= p.P1);
-            if (piece.P1 == piece.P0) piece = pieces.Last();
+            Piece piece = pieces.First(p => param <= p.P1 + 1e-10);
             t = Math.Min(1, Math.Max(0, (param - piece.P0) / (piece.P1 - piece.P0)));
             return piece;
         }
