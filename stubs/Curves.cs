@@ -87,6 +87,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal List<Point3d> Outline() => Pieces().SelectMany(p => Enumerable.Range(0, p.Bulge == 0 ? 1 : 64).Select(k => p.PointAt(k / (p.Bulge == 0 ? 1.0 : 64)))).ToList();
 
         internal static Piece Straight(double p0, double p1, Point3d a, Point3d b) => new Piece { P0 = p0, P1 = p1, A = a, B = b, Normal = Vector3d.ZAxis };
+
+        /// <summary>Vertex i at parameter i: points in the plane of the normal, each with the bulge of
+        /// the piece it starts; a closed chain adds the piece back to the first point.</summary>
+        internal static List<Piece> Chain(IList<Point3d> points, IList<double> bulges, bool closed, Vector3d normal)
+        {
+            Matrix3d toWorld = Matrix3d.PlaneToWorld(normal);
+            return Enumerable.Range(0, closed ? points.Count : points.Count - 1).Select(i => new Piece { P0 = i, P1 = i + 1, A = points[i].TransformBy(toWorld), B = points[(i + 1) % points.Count].TransformBy(toWorld), Bulge = bulges[i], Normal = normal }).ToList();
+        }
     }
 
     public class Line : Curve
@@ -148,13 +156,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return new CircularArc2d(a + (b - a) * 0.5 + new Vector2d(-u.Y, u.X) * h, Math.Abs(d / (2 * Math.Sin(angle / 2))));
         }
 
-        internal override List<Piece> Pieces()
-        {
-            Matrix3d toWorld = Matrix3d.PlaneToWorld(Normal);
-            Func<int, Point3d> at = i => new Point3d(points[i % points.Count].X, points[i % points.Count].Y, Elevation).TransformBy(toWorld);
-            int segments = Closed ? points.Count : points.Count - 1;
-            return Enumerable.Range(0, segments).Select(i => new Piece { P0 = i, P1 = i + 1, A = at(i), B = at(i + 1), Bulge = bulges[i], Normal = Normal }).ToList();
-        }
+        internal override List<Piece> Pieces() => Chain(points.Select(p => new Point3d(p.X, p.Y, Elevation)).ToList(), bulges, Closed, Normal);
     }
 
     public enum Poly2dType { SimplePoly }
@@ -194,10 +196,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal override List<Piece> Pieces()
         {
-            Matrix3d toWorld = Matrix3d.PlaneToWorld(Normal);
             List<Vertex2d> v = ids.Select(id => (Vertex2d)id.Database.Objects[id.Index]).ToList();
-            int segments = Closed ? v.Count : v.Count - 1;
-            return Enumerable.Range(0, segments).Select(i => new Piece { P0 = i, P1 = i + 1, A = v[i].Position.TransformBy(toWorld), B = v[(i + 1) % v.Count].Position.TransformBy(toWorld), Bulge = v[i].Bulge, Normal = Normal }).ToList();
+            return Chain(v.Select(x => x.Position).ToList(), v.Select(x => x.Bulge).ToList(), Closed, Normal);
         }
     }
 
@@ -212,8 +212,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             this.closed = closed;
         }
 
-        internal override List<Piece> Pieces() =>
-            Enumerable.Range(0, closed ? vertices.Length : vertices.Length - 1).Select(i => Straight(i, i + 1, vertices[i], vertices[(i + 1) % vertices.Length])).ToList();
+        internal override List<Piece> Pieces() => Chain(vertices, new double[vertices.Length], closed, Vector3d.ZAxis);
     }
 
     public class Spline : Curve { }
