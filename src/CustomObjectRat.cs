@@ -32,7 +32,7 @@ namespace LanlaVan.OsnapPalette
 
             //scale分数表示
             string result = string.Format("1/{0}", cosmoDenominator);
-            TextStyle style = new TextStyle();
+            using TextStyle style = new TextStyle();
             style.TextSize = width;
             style.FileName = "isocp.shx";
 

@@ -84,7 +84,8 @@ namespace LanlaVan.OsnapPalette
         {
             Database db = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
             List<Vertex2d> vertices = new List<Vertex2d>();
-            using (Transaction trans = db.TransactionManager.StartTransaction())
+            // Held open to the end of the method, since the vertices are read after the loop.
+            using Transaction trans = db.TransactionManager.StartTransaction();
             {
                 foreach (ObjectId id in pl)
                 {

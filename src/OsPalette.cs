@@ -97,8 +97,9 @@ namespace LanlaVan.OsnapPalette
 
                 using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(res))
                 {
-                    // No key means no service pack; callers test for the empty string.
-                    if (rk == null)
+                    // No key, or a key without subkeys, means no service pack; callers test for the
+                    // empty string.
+                    if (rk == null || rk.SubKeyCount == 0)
                     {
                         servicePack = "";
                         return;
@@ -253,8 +254,9 @@ namespace LanlaVan.OsnapPalette
             if (pk.Release == "R20.1")
             {
                 // For product F007 the service pack is detected through a ProductInfo key rather
-                // than through ServicePack.
-                if( pk.ProductId == "F007" && Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Autodesk\AutoCAD\R20.1\ACAD-F007\ProductInfo\AutoCAD Electrical 2016 SP 1") == null)
+                // than through ServicePack. The key is closed at the end of this block.
+                using Microsoft.Win32.RegistryKey productInfo = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Autodesk\AutoCAD\R20.1\ACAD-F007\ProductInfo\AutoCAD Electrical 2016 SP 1");
+                if( pk.ProductId == "F007" && productInfo == null)
                 {
                     Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog("OsnapPalette n'est pas compatible avec AutoCAD Electrical 2016 sans Service Pack");
                     return;

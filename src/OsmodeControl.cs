@@ -224,9 +224,8 @@ namespace LanlaVan.OsnapPalette
             CosmodeVal = (short)_cosmode.Value;   // Précaution pour éventuelle restauration
             if (chkF3.Checked)
             {
-                // 15359 is the sum of every bit in _modes (1+2+…+512+2048+4096+8192), so any
-                // larger OSMODE is taken to carry the 16384 flag that switches running snaps off.
-                if (osmode > 15359)
+                // Clears the 16384 flag that switches running snaps off.
+                if ((osmode & 16384) != 0)
                     osmode -= 16384;
                 CosmodeVal = CosmodeVal - (CosmodeVal & 16);
             }
@@ -699,6 +698,8 @@ namespace LanlaVan.OsnapPalette
             {
                 components.Dispose();
             }
+            // The application's event would otherwise keep this control alive and still calling it.
+            AcAp.SystemVariableChanged -= AcAp_SysvarChanged;
             base.Dispose(disposing);
         }
 

@@ -12,6 +12,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class DBObject : Drawable
     {
         public ObjectId ObjectId { get; internal set; }
+
+        /// <summary>Set while a transaction holds the object open; the transaction's end closes it.</summary>
+        internal bool IsOpen { get; set; }
+
+        /// <summary>A value of a database object that can be read only while it is open.</summary>
+        protected T Read<T>(T value) => IsOpen ? value : throw new InvalidOperationException("eNotOpenForRead");
     }
 
     public class Entity : DBObject
@@ -167,10 +173,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Vertex2d : Entity
     {
-        public Vertex2d(Point3d position, double bulge) { Position = position; Bulge = bulge; }
-        public Point3d Position { get; }
-        public double Bulge { get; }
-        public Vertex2dType VertexType { get; set; }
+        internal readonly Point3d position;
+        internal readonly double bulge;
+        private Vertex2dType vertexType;
+        public Vertex2d(Point3d position, double bulge) { this.position = position; this.bulge = bulge; }
+        public Point3d Position => Read(position);
+        public double Bulge => Read(bulge);
+        public Vertex2dType VertexType { get => Read(vertexType); set => vertexType = value; }
     }
 
     /// <summary>
@@ -197,7 +206,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override List<Piece> Pieces()
         {
             List<Vertex2d> v = ids.Select(id => (Vertex2d)id.Database.Objects[id.Index]).ToList();
-            return Chain(v.Select(x => x.Position).ToList(), v.Select(x => x.Bulge).ToList(), Closed, Normal);
+            return Chain(v.Select(x => x.position).ToList(), v.Select(x => x.bulge).ToList(), Closed, Normal);
         }
     }
 

@@ -41,13 +41,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Transaction : IDisposable
     {
         private readonly Database db;
+        private readonly List<DBObject> opened = new List<DBObject>();
         internal Transaction(Database db) { this.db = db; }
         public DBObject GetObject(ObjectId id, OpenMode mode)
         {
             if (id.Database != db) throw new InvalidOperationException("eWrongDatabase");
-            return db.Objects[id.Index];
+            DBObject obj = db.Objects[id.Index];
+            obj.IsOpen = true;
+            opened.Add(obj);
+            return obj;
         }
-        public void Dispose() { }
+        public void Dispose() => opened.ForEach(obj => obj.IsOpen = false);
     }
 
     public enum FindFileHint { Default }

@@ -35,8 +35,9 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         public LineWeight LineWeight { get; set; }
     }
 
-    public class TextStyle
+    public class TextStyle : IDisposable
     {
+        public void Dispose() { }
         public double TextSize { get; set; }
         public string FileName { get; set; }
     }

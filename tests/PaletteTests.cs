@@ -53,6 +53,10 @@ namespace LanlaVan.OsnapPalette.Tests
             f3.Checked = true;
             Assert.Equal(4133, Var("OSMODE"));
             Assert.Equal(1, Var("CN_CUSTOSMODE"));
+            f3.Checked = false;
+            Application.SetSystemVariable("OSMODE", 16383); // Snaps on, with 1024 and every boxed mode
+            Assert.True(f3.Checked);
+            Assert.Equal(16383, Var("OSMODE"));
             HostRun.Find<CheckBox>("chkF11").Checked = false;
             Assert.Equal(47, Var("AUTOSNAP"));
             HostRun.Find<CheckBox>("chkOsnapZ").Checked = true;
