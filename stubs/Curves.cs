@@ -175,11 +175,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal readonly Point3d position;
         internal readonly double bulge;
-        private Vertex2dType vertexType;
         public Vertex2d(Point3d position, double bulge) { this.position = position; this.bulge = bulge; }
         public Point3d Position => Read(position);
         public double Bulge => Read(bulge);
-        public Vertex2dType VertexType { get => Read(vertexType); set => vertexType = value; }
+        /// <summary>Nothing here makes spline control vertices.</summary>
+        public Vertex2dType VertexType => Read(Vertex2dType.SimpleVertex);
     }
 
     /// <summary>
