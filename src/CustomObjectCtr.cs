@@ -14,9 +14,9 @@ namespace LanlaVan.OsnapPalette
         }
         protected override void SubViewportDraw(ViewportDraw vd)
         {
-            int glypSize = CustomObjectSnapMode.GlyphSize;
-            Point2d pos = vd.Viewport.GetNumPixelsInUnitSquare(m_pt);
-            double width = (glypSize / pos.Y) * 0.6;
+            int glyphSize = CustomObjectSnapMode.GlyphSize;
+            Point2d pixelPerUnit = vd.Viewport.GetNumPixelsInUnitSquare(m_pt);
+            double width = (glyphSize / pixelPerUnit.Y) * 0.6;
 
             Matrix3d m = vd.Viewport.EyeToWorldTransform;
 

@@ -20,11 +20,11 @@ namespace LanlaVan.OsnapPalette
             // The label text follows the current denominator setting, so changing it changes the
             // glyph shown at once.
             short cosmoDenominator = (short)Application.GetSystemVariable("CN_COSMODEFRACDEN");
-            int glypSize = CustomObjectSnapMode.GlyphSize;
+            int glyphSize = CustomObjectSnapMode.GlyphSize;
             //Glyphを表示する座標の単位平方当たりの座標
-            Point2d pos = vd.Viewport.GetNumPixelsInUnitSquare(m_pt);
+            Point2d pixelPerUnit = vd.Viewport.GetNumPixelsInUnitSquare(m_pt);
             //横幅を計算
-            double width = (glypSize / pos.Y) * 1.2;
+            double width = (glyphSize / pixelPerUnit.Y) * 1.2;
 
             Matrix3d m = vd.Viewport.EyeToWorldTransform;
 
@@ -36,7 +36,7 @@ namespace LanlaVan.OsnapPalette
             style.TextSize = width;
             style.FileName = "isocp.shx";
 
-            ((Autodesk.AutoCAD.GraphicsInterface.Geometry)vd.Geometry).Text(
+            vd.Geometry.Text(
                 m_pt.TransformBy(m),     //Position
                 vd.Viewport.ViewDirection,    //Normal
                 Vector3d.XAxis.TransformBy(m),      //Direction
@@ -57,7 +57,7 @@ namespace LanlaVan.OsnapPalette
             if (curve is Polyline || curve is Polyline2d || curve is Polyline3d)
             {
                 int endParam = (int)curve.EndParam;
-                double num = 0.0;
+                double param = 0.0;
                 //分割する数
                 for (int index = 0; index < endParam; ++index)
                 {
@@ -67,13 +67,13 @@ namespace LanlaVan.OsnapPalette
                         // The denominator is read again for each segment; a value of 4 gives a
                         // step of 0.25, and so snaps at parameters index+0.25, +0.5 and +0.75.
                         space = 1.0 / (short)Application.GetSystemVariable("CN_COSMODEFRACDEN");
-                        num = index + space;
+                        param = index + space;
                         // Repeated addition of the step can drift just short of index + 1, so the
                         // loop stops half a step before the segment end.
-                        while (num < index + 1 - space / 2)
+                        while (param < index + 1 - space / 2)
                         {
-                            result.SnapPoints.Add(curve.GetPointAtParameter(num));
-                            num += space;
+                            result.SnapPoints.Add(curve.GetPointAtParameter(param));
+                            param += space;
                         }
                     }
                 }
@@ -90,10 +90,10 @@ namespace LanlaVan.OsnapPalette
             double distance = crv.GetDistanceAtParameter(crv.EndParam);
             // The denominator sets the number of equal pieces by length; 5 on a length of 10 gives
             // points at 2, 4, 6 and 8, and 1 gives no points.
-            int num = (short)Application.GetSystemVariable("CN_COSMODEFRACDEN");
+            int denominator = (short)Application.GetSystemVariable("CN_COSMODEFRACDEN");
             // A denominator of zero makes the spacing infinite or NaN.
-            double space = distance / num;
-            for (int count = 1; count < num;count++)
+            double space = distance / denominator;
+            for (int count = 1; count < denominator;count++)
             {
                 result.SnapPoints.Add(crv.GetPointAtDist(count * space));
             }

@@ -16,11 +16,11 @@ namespace LanlaVan.OsnapPalette
         }
         protected override void SubViewportDraw(ViewportDraw vd)
         {
-            int glypSize = CustomObjectSnapMode.GlyphSize;
+            int glyphSize = CustomObjectSnapMode.GlyphSize;
             //Glyphを表示する座標の単位平方当たりの座標
-            Point2d pos = vd.Viewport.GetNumPixelsInUnitSquare(m_pt);
+            Point2d pixelPerUnit = vd.Viewport.GetNumPixelsInUnitSquare(m_pt);
             //横幅を計算
-            double width = (glypSize / pos.Y) * 0.8;
+            double width = (glyphSize / pixelPerUnit.Y) * 0.8;
 
             Matrix3d m = vd.Viewport.EyeToWorldTransform;
 
@@ -33,7 +33,7 @@ namespace LanlaVan.OsnapPalette
                 Geometry.Polar3d(m_pt, Math.PI * 1.5, width).TransformBy(m)
             };
             vd.SubEntityTraits.LineWeight = LineWeight.LineWeight030;
-            ((Autodesk.AutoCAD.GraphicsInterface.Geometry)vd.Geometry).Polygon(new Point3dCollection(pts));
+            vd.Geometry.Polygon(new Point3dCollection(pts));
         }
     }
     public class ThirdOsnapInfo
@@ -47,19 +47,17 @@ namespace LanlaVan.OsnapPalette
             if (curve is Polyline || curve is Polyline2d || curve is Polyline3d)
             {
                 int endParam = (int)curve.EndParam;
-                double num1 = 0.0;
                 //分割する数
                 for (int index = 0; index < endParam; ++index)
                 {
                     if (!curve.GetPointAtParameter(index).IsEqualTo(curve.GetPointAtParameter(index + 1)))
                     {
-                        num1 = (double)index;
                         // One third of a parameter unit per step splits each non-degenerate
                         // segment at index + 1/3 and index + 2/3.
-                        double num2 = num1 + 0.3333333333333333;
-                        result.SnapPoints.Add(curve.GetPointAtParameter(num2));
-                        double num3 = num2 + 0.3333333333333333;
-                        result.SnapPoints.Add(curve.GetPointAtParameter(num3));
+                        double thirdParam = index + 1.0 / 3;
+                        result.SnapPoints.Add(curve.GetPointAtParameter(thirdParam));
+                        double twoThirdsParam = thirdParam + 1.0 / 3;
+                        result.SnapPoints.Add(curve.GetPointAtParameter(twoThirdsParam));
                     }
                 }
             }

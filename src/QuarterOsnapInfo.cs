@@ -21,7 +21,6 @@ namespace LanlaVan.OsnapPalette
                 // The truncated end parameter counts the segments; a closed polyline includes its
                 // closing segment.
                 int endParam = (int)curve.EndParam;
-                double num1 = 0.0;
                 //分割する数
                 for (int index = 0; index < endParam; ++index)
                 {
@@ -29,16 +28,15 @@ namespace LanlaVan.OsnapPalette
                     // repeated snap points.
                     if (!curve.GetPointAtParameter(index).IsEqualTo(curve.GetPointAtParameter(index + 1)))
                     {
-                        num1 = (double)index;
                         // Polyline parameters run one unit per segment, so index + 0.25, 0.5 and
                         // 0.75 split segment index into quarters by parameter; on an arc segment
                         // this is by parameter, not by length.
-                        double num2 = num1 + 0.25;
-                        result.SnapPoints.Add(curve.GetPointAtParameter(num2));
-                        double num3 = num2 + 0.25;
-                        result.SnapPoints.Add(curve.GetPointAtParameter(num3));
-                        double num4 = num3 + 0.25;
-                        result.SnapPoints.Add(curve.GetPointAtParameter(num4));
+                        double quarterParam = index + 0.25;
+                        result.SnapPoints.Add(curve.GetPointAtParameter(quarterParam));
+                        double halfParam = quarterParam + 0.25;
+                        result.SnapPoints.Add(curve.GetPointAtParameter(halfParam));
+                        double threeQuartersParam = halfParam + 0.25;
+                        result.SnapPoints.Add(curve.GetPointAtParameter(threeQuartersParam));
                     }
                 }
             }
