@@ -89,13 +89,13 @@ namespace LanlaVan.OsnapPalette
                 // This is a string comparison, which orders releases correctly only while they
                 // have the same number of digits. Releases before R19.0 keep service packs under
                 // the product key itself, later ones under a sibling "ACAD-<id>" key.
-                string res = release.CompareTo("R19.0") < 0 ?
+                string servicePackPath = release.CompareTo("R19.0") < 0 ?
                     keyName + @"\Service Packs" :
                     Path.Combine(
                         Path.GetDirectoryName(keyName),
                         @"ACAD-" + productId + @"\Service Packs");
 
-                using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(res))
+                using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(servicePackPath))
                 {
                     // No key, or a key without subkeys, means no service pack; callers test for the
                     // empty string.
@@ -106,9 +106,9 @@ namespace LanlaVan.OsnapPalette
                     }
 
                     // Only the first service pack subkey is read.
-                    res = res + @"\" + rk.GetSubKeyNames()[0];
+                    servicePackPath = servicePackPath + @"\" + rk.GetSubKeyNames()[0];
 
-                    using (Microsoft.Win32.RegistryKey spKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(res))
+                    using (Microsoft.Win32.RegistryKey spKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(servicePackPath))
                     {
                         string title = (string)spKey.GetValue("ProductName");
                         string patch = (string)spKey.GetValue("PatchTitle");
@@ -164,47 +164,47 @@ namespace LanlaVan.OsnapPalette
                 return;
             }
             cosmode.Changed += new VariableChangedEventHandler(cosmode_Changed);
-            fracden.Changed += new VariableChangedEventHandler(fracval_Changed);
+            fracden.Changed += new VariableChangedEventHandler(fracden_Changed);
             // Third
 
-            ThirdGlyph tg = new ThirdGlyph();
+            ThirdGlyph thirdGlyph = new ThirdGlyph();
             // Handlers are bound per class. The Curve and Entity bindings serve entities that have
             // no more specific binding.
-            CustomObjectSnapMode TRD = new CustomObjectSnapMode("TRD", "TRD", "Tiers",tg );
-            ThirdOsnapInfo osinfo3 = new ThirdOsnapInfo();
-            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), osinfo3.ThirdSnapInfoPolyline);
-            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), osinfo3.ThirdSnapInfoPolyline);
-            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Polyline3d)), osinfo3.ThirdSnapInfoPolyline);
-            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Curve)), osinfo3.ThirdSnapInfoCurve);
-            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), osinfo3.ThirdSnapInfoEntity);
+            CustomObjectSnapMode TRD = new CustomObjectSnapMode("TRD", "TRD", "Tiers",thirdGlyph );
+            ThirdOsnapInfo thirdInfo = new ThirdOsnapInfo();
+            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), thirdInfo.ThirdSnapInfoPolyline);
+            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), thirdInfo.ThirdSnapInfoPolyline);
+            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Polyline3d)), thirdInfo.ThirdSnapInfoPolyline);
+            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Curve)), thirdInfo.ThirdSnapInfoCurve);
+            TRD.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), thirdInfo.ThirdSnapInfoEntity);
             // Quart
-            QuarterGlyph glyph = new QuarterGlyph();
-            CustomObjectSnapMode QRT = new CustomObjectSnapMode("QRT", "QRT", "Quart", glyph);
-            QuarterOsnapInfo osinfo2 = new QuarterOsnapInfo();
-            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), osinfo2.QuarterSnapInfoPolyline);
-            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), osinfo2.QuarterSnapInfoPolyline);
-            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Polyline3d)), osinfo2.QuarterSnapInfoPolyline);
-            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Curve)), osinfo2.QuarterSnapInfoCurve);
-            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), osinfo2.QuarterSnapInfoEntity);
+            QuarterGlyph quarterGlyph = new QuarterGlyph();
+            CustomObjectSnapMode QRT = new CustomObjectSnapMode("QRT", "QRT", "Quart", quarterGlyph);
+            QuarterOsnapInfo quarterInfo = new QuarterOsnapInfo();
+            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), quarterInfo.QuarterSnapInfoPolyline);
+            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), quarterInfo.QuarterSnapInfoPolyline);
+            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Polyline3d)), quarterInfo.QuarterSnapInfoPolyline);
+            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Curve)), quarterInfo.QuarterSnapInfoCurve);
+            QRT.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), quarterInfo.QuarterSnapInfoEntity);
             // Centroid
-            CentroidGlyph cg = new CentroidGlyph();
-            CustomObjectSnapMode CTR = new CustomObjectSnapMode("CTR", "CTR", "Centre de gravité", cg);
-            CentroidOsnapInfo osinfo1c = new CentroidOsnapInfo();
-            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), osinfo1c.CtrSnapInfoPolyline);
-            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), osinfo1c.CtrSnapInfoPolyline2d);
-            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Arc)), osinfo1c.CtrSnapInfoArc);
-            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Solid3d)), osinfo1c.CtrSnapInfoSolid);
-            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Region)), osinfo1c.CtrSnapInfoRegion);
-            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), osinfo1c.CtrSnapInfoEntity);
+            CentroidGlyph centroidGlyph = new CentroidGlyph();
+            CustomObjectSnapMode CTR = new CustomObjectSnapMode("CTR", "CTR", "Centre de gravité", centroidGlyph);
+            CentroidOsnapInfo centroidInfo = new CentroidOsnapInfo();
+            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), centroidInfo.CtrSnapInfoPolyline);
+            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), centroidInfo.CtrSnapInfoPolyline2d);
+            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Arc)), centroidInfo.CtrSnapInfoArc);
+            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Solid3d)), centroidInfo.CtrSnapInfoSolid);
+            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Region)), centroidInfo.CtrSnapInfoRegion);
+            CTR.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), centroidInfo.CtrSnapInfoEntity);
             // Ratio
-            RatioGlyph spg = new RatioGlyph();
-            CustomObjectSnapMode FRC = new CustomObjectSnapMode("FRC", "FRC", "Fraction de la longueur", spg);
-            RatioOsnapInfo osinfo1 = new RatioOsnapInfo();
-            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), osinfo1.RatioSnapInfoPolyline);
-            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), osinfo1.RatioSnapInfoPolyline);
-            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Polyline3d)), osinfo1.RatioSnapInfoPolyline);
-            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Curve)), osinfo1.RatioSnapInfoCurve);
-            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), osinfo1.RatioSnapInfoEntity);
+            RatioGlyph ratioGlyph = new RatioGlyph();
+            CustomObjectSnapMode FRC = new CustomObjectSnapMode("FRC", "FRC", "Fraction de la longueur", ratioGlyph);
+            RatioOsnapInfo ratioInfo = new RatioOsnapInfo();
+            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Polyline)), ratioInfo.RatioSnapInfoPolyline);
+            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Polyline2d)), ratioInfo.RatioSnapInfoPolyline);
+            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Polyline3d)), ratioInfo.RatioSnapInfoPolyline);
+            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Curve)), ratioInfo.RatioSnapInfoCurve);
+            FRC.ApplyToEntityType(RXObject.GetClass(typeof(Entity)), ratioInfo.RatioSnapInfoEntity);
 
             // Applies the value the variable already holds at load.
             SetCustomOsnap((short)cosmode.Value);
@@ -275,7 +275,7 @@ namespace LanlaVan.OsnapPalette
             }
         }
 
-        private void fracval_Changed(object sender, VariableChangedEventArgs e)
+        private void fracden_Changed(object sender, VariableChangedEventArgs e)
         {
             short newFracVal = (short)e.NewValue;
             if (osmCtrl.FracdenVal != newFracVal)
