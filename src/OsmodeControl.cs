@@ -5,7 +5,6 @@ using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Windows;
-using DR = Autodesk.AutoCAD.DatabaseServices.HostApplicationServices;
 using AcAp = Autodesk.AutoCAD.ApplicationServices.Application;
 using System.Windows.Forms;
 using System.Drawing;
@@ -92,7 +91,7 @@ namespace LanlaVan.OsnapPalette
         private CheckBox chkCen;
         private CheckBox chkMid;
         private CheckBox chkEnd;
-        private GroupBox groupBox1;
+        private GroupBox grpTracking;
         private Button btnSave;
         private Button btnRestore;
 
@@ -337,10 +336,7 @@ namespace LanlaVan.OsnapPalette
             AcAp.SetSystemVariable("OSMODE", osmode);
         }
 
-        /// <summary>
-        /// Wired to chkAppint and toggles bit 2048.
-        /// </summary>
-        private void chkPrj_CheckedChanged(object sender, EventArgs e)
+        private void chkAppint_CheckedChanged(object sender, EventArgs e)
         {
             FromThis = true;
             int osmode = (short)AcAp.GetSystemVariable("OSMODE");
@@ -592,7 +588,7 @@ namespace LanlaVan.OsnapPalette
             try
             {
                 string hlpFile = _isFrench ? "OsnapPalette_fr.html" : "OsnapPalette_en.html";
-                AcAp.InvokeHelp(DR.Current.FindFile(hlpFile, DR.WorkingDatabase, FindFileHint.Default), null);
+                AcAp.InvokeHelp(HostApplicationServices.Current.FindFile(hlpFile, HostApplicationServices.WorkingDatabase, FindFileHint.Default), null);
             }
             catch
             {
@@ -756,7 +752,7 @@ namespace LanlaVan.OsnapPalette
             this.chkF11 = new System.Windows.Forms.CheckBox();
             this.chkF3 = new System.Windows.Forms.CheckBox();
             this.toolTip = new System.Windows.Forms.ToolTip();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpTracking = new System.Windows.Forms.GroupBox();
             this.cmdTt = new System.Windows.Forms.Button();
             this.cmdFro = new System.Windows.Forms.Button();
             this.cmdYZ = new System.Windows.Forms.Button();
@@ -771,7 +767,7 @@ namespace LanlaVan.OsnapPalette
             this.grpCustOsmode.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudRatio)).BeginInit();
             this.grpOsmode.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.grpTracking.SuspendLayout();
             this.SuspendLayout();
             // 
             // chkOsnapZ
@@ -1133,7 +1129,7 @@ namespace LanlaVan.OsnapPalette
             this.chkAppint.Name = "chkAppint";
             this.toolTip.SetToolTip(this.chkAppint, resources.GetString("chkAppint.ToolTip"));
             this.chkAppint.UseVisualStyleBackColor = true;
-            this.chkAppint.CheckedChanged += new System.EventHandler(this.chkPrj_CheckedChanged);
+            this.chkAppint.CheckedChanged += new System.EventHandler(this.chkAppint_CheckedChanged);
             // 
             // chkNea
             // 
@@ -1239,24 +1235,24 @@ namespace LanlaVan.OsnapPalette
             this.chkF3.UseVisualStyleBackColor = true;
             this.chkF3.CheckedChanged += new System.EventHandler(this.chkF3_CheckedChanged);
             // 
-            // groupBox1
+            // grpTracking
             // 
-            this.groupBox1.Controls.Add(this.cmdTt);
-            this.groupBox1.Controls.Add(this.cmdFro);
-            this.groupBox1.Controls.Add(this.cmdYZ);
-            this.groupBox1.Controls.Add(this.cmdMtp);
-            this.groupBox1.Controls.Add(this.cmdXZ);
-            this.groupBox1.Controls.Add(this.lblTt);
-            this.groupBox1.Controls.Add(this.cmdXY);
-            this.groupBox1.Controls.Add(this.cmdZ);
-            this.groupBox1.Controls.Add(this.lblFrom);
-            this.groupBox1.Controls.Add(this.cmdY);
-            this.groupBox1.Controls.Add(this.lblMtp);
-            this.groupBox1.Controls.Add(this.cmdX);
-            resources.ApplyResources(this.groupBox1, "groupBox1");
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.TabStop = false;
-            this.toolTip.SetToolTip(this.groupBox1, resources.GetString("groupBox1.ToolTip"));
+            this.grpTracking.Controls.Add(this.cmdTt);
+            this.grpTracking.Controls.Add(this.cmdFro);
+            this.grpTracking.Controls.Add(this.cmdYZ);
+            this.grpTracking.Controls.Add(this.cmdMtp);
+            this.grpTracking.Controls.Add(this.cmdXZ);
+            this.grpTracking.Controls.Add(this.lblTt);
+            this.grpTracking.Controls.Add(this.cmdXY);
+            this.grpTracking.Controls.Add(this.cmdZ);
+            this.grpTracking.Controls.Add(this.lblFrom);
+            this.grpTracking.Controls.Add(this.cmdY);
+            this.grpTracking.Controls.Add(this.lblMtp);
+            this.grpTracking.Controls.Add(this.cmdX);
+            resources.ApplyResources(this.grpTracking, "grpTracking");
+            this.grpTracking.Name = "grpTracking";
+            this.grpTracking.TabStop = false;
+            this.toolTip.SetToolTip(this.grpTracking, resources.GetString("grpTracking.ToolTip"));
             // 
             // cmdTt
             // 
@@ -1356,7 +1352,7 @@ namespace LanlaVan.OsnapPalette
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.btnRestore);
             this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.grpTracking);
             this.Controls.Add(this.chkOsnapZ);
             this.Controls.Add(this.cmdHelp);
             this.Controls.Add(this.grpCustOsmode);
@@ -1371,8 +1367,8 @@ namespace LanlaVan.OsnapPalette
             ((System.ComponentModel.ISupportInitialize)(this.nudRatio)).EndInit();
             this.grpOsmode.ResumeLayout(false);
             this.grpOsmode.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.grpTracking.ResumeLayout(false);
+            this.grpTracking.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
